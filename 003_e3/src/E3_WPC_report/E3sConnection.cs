@@ -1,0 +1,447 @@
+using System;
+using System.Collections.Generic;
+using System.Data.OleDb;
+using System.Linq;
+using e3;
+
+namespace E3_WPC_report
+{
+    /// <summary>
+    /// Wraps one E3 connection and builds its CoreData. The pin and device objects passed in are
+    /// reused by repositioning them with SetId, so their previous position is lost.
+    /// </summary>
+    class E3sConnection
+    {
+        private e3.IApplicationInterface _e3_app;
+        private e3.IPinInterface _pin;
+        private e3.IPinInterface _pin1;
+        private e3.IPinInterface _pin2;
+        private e3.IComponentInterface _comp;
+        private IDeviceInterface _dev;
+        private IDeviceInterface _dev1;
+        private IDeviceInterface _dev2;
+
+        private Dictionary<int, string> _colorMap;
+        private Dictionary<string, string> _crossSectionMap;
+        private Dictionary<string, string> _errorCodes;
+        public e3.IConnectionInterface IConnection;
+
+        /// <summary>
+        /// Constructor for class E3sConnection
+        /// </summary>
+        /// <param name="app"></param>
+        /// <param name="conn"></param>
+        /// <param name="pin"></param>
+        /// <param name="comp"></param>
+        public E3sConnection(e3.IApplicationInterface app, e3.IConnectionInterface conn, e3.IPinInterface pin, e3.IComponentInterface comp, e3.IDeviceInterface dev, e3.IDeviceInterface dev1, e3.IDeviceInterface dev2)
+        {
+            _e3_app = app;
+            IConnection = conn;
+            _pin = pin;
+            // All three pin fields refer to the same pin object; only _pin is used in GetCoreData.
+            _pin1 = pin;
+            _pin2 = pin;
+            _comp = comp;
+            _dev = dev;
+            _dev1 = dev1;
+            _dev2 = dev2;
+            _colorMap = GetColorMap();
+            _crossSectionMap = GetCrossSectionMap();
+            _errorCodes = GetErrorCode();
+        }
+
+        /// <summary>
+        /// Function that checks if the specified cross-section is 
+        /// defined in the cross-sections list
+        /// </summary>
+        /// <param name="strCrossSection"></param>
+        private void CheckCrossSection(double strCrossSection)
+        {
+            // Exact double comparison against the list, so only values stored exactly as 0.5,
+            // 0.75, 1.0, 1.5 or 2.5 pass. This check records a warning but adds no error code.
+            if (!E3Types.LIST_CROSS_SECTION_VALUES.Contains(strCrossSection))
+            {
+                _e3_app.PutWarning(0, string.Format("Not a valid Cross-Section: {0}", IConnection.GetName()), IConnection.GetId());
+            }
+        }
+
+        /// <summary>
+        /// Defines a dictionary for the standard colors and their abbreviations
+        /// </summary>
+        /// <returns></returns>
+        private static Dictionary<int, string> GetColorMap()
+        {
+            // Keys are E3 colour numbers; 6 and 16 both map to "BU". Any number not listed is
+            // reported as an invalid colour.
+            Dictionary<int, string> colorMap = new Dictionary<int, string>
+            {
+                { 1, "BK" },
+                { 2, "WH" },
+                { 3, "RD" },
+                { 4, "GN" },
+                { 5, "BN" },
+                { 6, "BU" },
+                { 7, "OG" },
+                { 8, "YE" },
+                { 9, "VT" },
+                { 10, "GY" },
+                { 11, "PK" },
+                { 12, "GD" },
+                { 13, "TQ" },
+                { 14, "SR" },
+                { 15, "GNYE" },
+                { 16, "BU" }
+            };
+            return colorMap;
+        }
+
+        /// <summary>
+        /// defines a dictionary for the cross-sections in the E3.series and its decimal values
+        /// </summary>
+        /// <returns></returns>
+        private static Dictionary<string, string> GetCrossSectionMap()
+        {
+            Dictionary<string, string> crossSectionMap = new Dictionary<string, string>
+            {
+                { "AWG20", "0.5" },
+                { "AWG18", "0.75" },
+                { "AWG17", "1" },
+                { "AWG16", "1.5" },
+                { "AWG14", "2.5" }
+            };
+            return crossSectionMap;
+        }
+
+        /// <summary>
+        /// defines a dictionary for the error codes
+        /// </summary>
+        /// <returns></returns>
+        private static Dictionary<string, string> GetErrorCode()
+        {
+            // Keys must match the warning texts used in GetCoreData character for character, since
+            // they are looked up by that text. Values are powers of two.
+            Dictionary<string, string> errorCodes = new Dictionary<string, string>
+            {
+                { "Not a valid Cross-Section: {0}", "1" },
+                { "Not a valid color code: {0}", "2" },
+                { "Has more than one marker is defined: {0}", "4" },
+                { "Different markers are defined: {0}", "8" },
+                { "Different {0}-Entries are defined: {1}", "16" },
+                { "{0} is only defined at {1}: {2}", "32" },
+                { "Connection has length 0 mm: {0}", "64" },
+                { "Connection has no length: {0}", "128" },
+                { "Has no core, can't get core data: {0}", "256" },
+            };
+            return errorCodes;
+        }
+
+        /// <summary>
+        /// Set ID for connection
+        /// </summary>
+        /// <param name="id"></param>
+        public void SetId(int id)
+        {
+            IConnection.SetId(id);
+        }
+
+        /// <summary>
+        /// Looks up Flags and numeric cross-section for a description in the configuration
+        /// database. Returns an empty list when nothing matches or on any failure, otherwise
+        /// exactly two values.
+        /// </summary>
+        private List<double> getCSFlags(string input)
+        {
+            List<double> res = new List<double>();
+            OleDbConnection con = null;
+            OleDbDataReader dr = null;
+
+            string connStr = _e3_app.GetConfigurationDatabase();
+
+            try
+            {
+                con = new OleDbConnection(connStr);
+                con.Open();
+
+                string sqlStr = "Select Flags, CrossSection From CrossSections where Description = ?";
+                OleDbCommand cmd = new OleDbCommand(sqlStr, con);
+                // A null description is sent as an empty string, since AddWithValue cannot take
+                // null.
+                cmd.Parameters.AddWithValue("?", input ?? string.Empty);
+                dr = cmd.ExecuteReader();
+
+                if (dr.Read())
+                {
+                    if (dr.FieldCount == 2)
+                    {
+                        res.Add(dr.GetInt32(0));
+                        // Parsed with the current culture, so a decimal comma or point depends on
+                        // the machine settings.
+                        res.Add(double.Parse(dr[1].ToString()));
+                    }
+                }
+            }
+            catch (Exception)
+            {
+
+            }
+            finally
+            {
+                if (dr != null)
+                    dr.Close();
+                if (con != null)
+                    con.Close();
+            }
+            return res;
+        }
+
+        /// <summary>
+        /// Get core data for the current connection
+        /// </summary>
+        /// <returns></returns>
+        public CoreData GetCoreData()
+        {
+            // Reads the first core of the connection and fills CoreData, issuing warnings and
+            // error codes for missing or inconsistent values. Hoses and tubes still get error
+            // codes but no warnings.
+            CoreData coreData = new CoreData();
+            //// get the cross section of each connection
+            double od_connLength = 0.0;
+            object ids = null;
+            IConnection.GetCoreIds(ref ids);
+
+            int coresCount = IConnection.GetCoreCount();
+
+            bool foundValidCoreData = false;
+            bool isCoreSet = false;
+            bool isHoseOrTube = false;
+
+            if ((dynamic)ids == null)
+            {
+                od_connLength = 0;
+            }
+            else
+            {
+                if (coresCount > 0)
+                {
+                    isCoreSet = true;
+                    // The COM array is 1-based; only the first core is read even when there are
+                    // several.
+                    int coreID = ((dynamic)ids)[1];
+                    _pin.SetId(coreID);
+                    // Positions the device object on the device owning the core, so its component
+                    // class can be read.
+                    _dev1.SetId(_pin.GetId());
+
+                    //A device with Class "Hoses" or "Tubes" is a hose or tube
+                    string o_dev1DevComClass = _dev1.GetComponentAttributeValue("Class");
+
+                    if (!string.IsNullOrEmpty(o_dev1DevComClass))
+                    {
+                        coreData.DevCompClass = o_dev1DevComClass.ToString();
+                        if (!string.IsNullOrEmpty(coreData.DevCompClass) && (coreData.DevCompClass == "Hoses" || coreData.DevCompClass == "Tubes"))
+                            isHoseOrTube = true;
+                    }
+
+
+
+
+                    od_connLength = _pin.GetLength();
+                    foundValidCoreData = true;
+                    // Exactly zero length is reported; length is still marked as found, so "no
+                    // length" is not also raised.
+                    if (od_connLength == 0)
+                    {
+                        if (!isHoseOrTube)
+                            _e3_app.PutWarning(0, string.Format("Connection has length 0 mm: {0}", IConnection.GetName()), IConnection.GetId());
+
+                        if (_errorCodes.Keys.Contains("Connection has length 0 mm: {0}"))
+                            coreData.ErrMsgCodes.Add(_errorCodes["Connection has length 0 mm: {0}"]);
+                    }
+
+                    //get the crossSection#
+                    string strCrossSection = _pin.GetCrossSectionDescription();
+                    List<double> cSflags = getCSFlags(strCrossSection);
+                    if (cSflags.Count > 0)
+                    {
+                        // Flags value 3 marks an AWG cross-section.
+                        if (cSflags.ElementAt(0) == 3)//AWG flag
+                            coreData.AWG_Flag = true;
+                        else
+                            coreData.AWG_Flag = false;
+
+                        // Stays 0 when the description is not found, which then fails the
+                        // cross-section check.
+                        coreData.CrossSectionValue = cSflags.Count == 2 ? cSflags.ElementAt(1) : double.NaN;
+                    }
+
+
+                    if (isHoseOrTube)
+                        _e3_app.PutWarning(0, string.Format("Hose/Tube is ignored {0}", IConnection.GetName()), IConnection.GetId());
+                    else
+                        CheckCrossSection(coreData.CrossSectionValue);
+
+                    //get the color from the core
+                    int colour = _pin.GetColour();
+                    if (_colorMap.Keys.Contains(colour))
+                    {
+                        coreData.Color = _colorMap[colour];
+                    }
+                    else
+                    {
+                        if (!isHoseOrTube)
+                            _e3_app.PutWarning(0, string.Format("Not a valid color code: {0}", IConnection.GetName()), IConnection.GetId());
+
+                        if (_errorCodes.Keys.Contains("Not a valid color code: {0}"))
+                            coreData.ErrMsgCodes.Add(_errorCodes["Not a valid color code: {0}"]);
+                    }
+
+                    //get the Marker
+                    string markerL = _pin.GetEndAttributeValue(1, E3Types.WPC_MARKER_ATTR);
+                    string markerR = _pin.GetEndAttributeValue(2, E3Types.WPC_MARKER_ATTR);
+                    string markerCore = _pin.GetAttributeValue(E3Types.WPC_MARKER_ATTR);
+                    int markerPlace = 0;
+                    bool markersDiffer = false;
+
+                    // Later sources override earlier ones: core attribute beats end 2, which beats
+                    // end 1.
+                    if (!string.IsNullOrEmpty(markerL))
+                    {
+                        markerPlace++;
+                        coreData.WpcMarker = markerL;
+                    }
+                    if (!string.IsNullOrEmpty(markerR))
+                    {
+                        markerPlace++;
+                        coreData.WpcMarker = markerR;
+                    }
+                    if (!string.IsNullOrEmpty(markerCore))
+                    {
+                        markerPlace++;
+                        coreData.WpcMarker = markerCore;
+                    }
+
+                    // Two or more entries add code 4 even when identical; 8 is added only if they
+                    // differ, and the marker is then cleared.
+                    if (markerPlace > 1)
+                    {
+                        if (!isHoseOrTube)
+                            _e3_app.PutWarning(0, string.Format("Has more than one marker is defined: {0}", IConnection.GetName()), IConnection.GetId());
+
+                        if (_errorCodes.Keys.Contains("Has more than one marker is defined: {0}"))
+                            coreData.ErrMsgCodes.Add(_errorCodes["Has more than one marker is defined: {0}"]);
+
+                        // WpcMarker holds the last non-empty entry here, so any other non-empty
+                        // entry unequal to it means the entries differ.
+                        if (!string.IsNullOrEmpty(markerL) && markerL != coreData.WpcMarker)
+                        {
+                            markersDiffer = true;
+                        }
+                        if (!string.IsNullOrEmpty(markerR) && markerR != coreData.WpcMarker)
+                        {
+                            markersDiffer = true;
+                        }
+                        if (!string.IsNullOrEmpty(markerCore) && markerCore != coreData.WpcMarker)
+                        {
+                            markersDiffer = true;
+                        }
+
+                        if (markersDiffer)
+                        {
+                            if (!isHoseOrTube)
+                                _e3_app.PutWarning(0, string.Format("Different markers are defined: {0}", IConnection.GetName()), IConnection.GetId());
+
+                            coreData.WpcMarker = string.Empty;
+                            if (_errorCodes.Keys.Contains("Different markers are defined: {0}"))
+                                coreData.ErrMsgCodes.Add(_errorCodes["Different markers are defined: {0}"]);
+                        }
+                    }
+
+                    //get the insulatiuon
+                    string insulationL = _pin.GetEndAttributeValue(1, E3Types.AppSetting.StrippingLengthAttr);
+                    string insulationR = _pin.GetEndAttributeValue(2, E3Types.AppSetting.StrippingLengthAttr);
+                    string insulationPos = "";
+                    int insulationPlace = 0;
+                    if (!string.IsNullOrEmpty(insulationL))
+                    {
+                        insulationPlace++;
+                        coreData.Insulation = insulationL;
+                        insulationPos = "End1";
+                    }
+                    if (!string.IsNullOrEmpty(insulationR))
+                    {
+                        insulationPlace++;
+                        coreData.Insulation = insulationR;
+                        insulationPos = "End2";
+                    }
+
+                    // Only one end set adds code 32 and keeps that value; both ends set but
+                    // different adds 16 and clears it. Neither end set records nothing.
+                    if (insulationPlace == 1)
+                    {
+                        if (!isHoseOrTube)
+                            _e3_app.PutWarning(0, string.Format("{0} is only defined at {1}: {2}", E3Types.AppSetting.StrippingLengthAttr, insulationPos, IConnection.GetName()), IConnection.GetId());
+
+                        if (_errorCodes.Keys.Contains("{0} is only defined at {1}: {2}"))
+                            coreData.ErrMsgCodes.Add(_errorCodes["{0} is only defined at {1}: {2}"]);
+                    }
+                    else if (insulationPlace > 1)
+                    {
+                        if (insulationL != insulationR)
+                        {
+                            if (!isHoseOrTube)
+                                _e3_app.PutWarning(0, string.Format("Different {0}-Entries are defined: {1}", E3Types.AppSetting.StrippingLengthAttr, IConnection.GetName()), IConnection.GetId());
+
+                            coreData.Insulation = string.Empty;
+                            if (_errorCodes.Keys.Contains("Different {0}-Entries are defined: {1}"))
+                                coreData.ErrMsgCodes.Add(_errorCodes["Different {0}-Entries are defined: {1}"]);
+                        }
+                    }
+
+                    //get the AttributesPermissible
+                    string jumperForTerminal = _pin.GetAttributeValue("Jumper for terminal");
+                    if (!string.IsNullOrEmpty(jumperForTerminal))
+                    {
+                        coreData.AttributesPermissible = jumperForTerminal;
+                    }
+
+                    //get the ArtNumber
+                    int numOfSlotsOnSource = _dev.GetEndAttributeCount(1);
+                    // An int's ToString is never empty, so ArtNumber always receives the count.
+                    if (!string.IsNullOrEmpty(numOfSlotsOnSource.ToString()))
+                    {
+                        coreData.ArtNumber = numOfSlotsOnSource.ToString();
+                    }
+                    //get the InternalDeviceDesignations
+                    _dev1.SetId(_pin.GetEndPinId(1, 0));
+                    _dev2.SetId(_pin.GetEndPinId(2, 0));
+
+                    coreData.InternalDeviceDesignSource = _dev1.GetAttributeValue("Internal device designation");//A=1
+                    coreData.InternalDeviceDesignTarget = _dev2.GetAttributeValue("Internal device designation");//A=2
+                }
+            }
+
+            //if length is not set, just issue a warning
+            if (!foundValidCoreData)
+            {
+                if (!isHoseOrTube)
+                    _e3_app.PutWarning(0, string.Format("Connection has no length: {0}", IConnection.GetName()), IConnection.GetId());
+
+                if (_errorCodes.Keys.Contains("Connection has no length: {0}"))
+                    coreData.ErrMsgCodes.Add(_errorCodes["Connection has no length: {0}"]);
+            }
+
+            // Same condition as above, so codes 128 and 256 are always added together.
+            if (!isCoreSet)
+            {
+                if (!isHoseOrTube)
+                    _e3_app.PutWarning(0, string.Format("Has no core, can't get core data: {0}", IConnection.GetName()), IConnection.GetId());
+
+                if (_errorCodes.Keys.Contains("Has no core, can't get core data: {0}"))
+                    coreData.ErrMsgCodes.Add(_errorCodes["Has no core, can't get core data: {0}"]);
+            }
+
+            coreData.Length = od_connLength;
+            return coreData;
+        }
+    }
+}
