@@ -6,7 +6,6 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.Diagnostics;
 using System.Text;
-using ZxW_GA.Utility;
 
 namespace E3_WPC_report
 {
