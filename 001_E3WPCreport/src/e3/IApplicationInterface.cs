@@ -8,7 +8,6 @@ namespace e3
     /// </summary>
     [System.Runtime.InteropServices.ComImport]
     [System.Runtime.InteropServices.Guid("3F511F3C-6C7E-4400-B6FD-22925DB28A00")]
-    [System.Runtime.InteropServices.TypeIdentifier()]
     public interface IApplicationInterface : IApplicationInterface_1801
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]

@@ -170,7 +170,7 @@ namespace E3_WPC_report
             if (_e3Application == null)
             {
                 // Used when no instance was matched by window handle or when the lookup threw.
-                _e3Application = System.Activator.CreateInstance(Type.GetTypeFromProgID("CT.Application")) as e3.IApplicationInterface;
+                _e3Application = Microsoft.VisualBasic.Interaction.CreateObject(Constants.PROG_ID) as e3.IApplicationInterface;
             }
 
             if (_e3Application == null)
@@ -247,7 +247,7 @@ namespace E3_WPC_report
                 _e3Job.GetAllConnectionIds(ref connIds, 0);
                 int count = 0;
                 // The header line holds the project name, the UTC date, the application build, a
-                // fixed "v.0.1" and the plugin version; it counts toward the exported total.
+                // fixed "v.0.1" and the plugin version; it does not count toward the exported total.
                 sb.Append(_e3Job.GetName());
                 sb.Append(";");
                 sb.Append(DateTime.UtcNow.ToString("yyyy-MM-dd"));
@@ -261,7 +261,6 @@ namespace E3_WPC_report
                 sb.Append(GetVersionWiringCockpit());
 
                 sb.AppendLine();
-                count++;
 
                 // Separate device and pin objects are used for the cable scan so it does not move
                 // the field objects that the connection loop reads.
@@ -279,10 +278,10 @@ namespace E3_WPC_report
                 _e3Job.GetCableIds(ref cableIds);
                 foreach (dynamic cableId in (IEnumerable)cableIds)
                 {
-                    // The first element of the returned id array is skipped along with null
-                    // entries, so only ids from the second element on are visited; the pin and
-                    // connection reads below also index the arrays from 1.
-                    if (cableId == null || cableId == ((dynamic)cableIds)[1])
+                    // The first element of the returned id array is null and skipped, so every id
+                    // from the second element on is visited; the pin and connection reads below
+                    // also index the arrays from 1.
+                    if (cableId == null)
                         continue;
 
                     object pinIds = null;
@@ -293,6 +292,8 @@ namespace E3_WPC_report
 
                     foreach (dynamic pinId in (IEnumerable)pinIds)
                     {
+                        if (pinId == null)
+                            continue;
                         _pin.SetId(pinId);
                         dstDev.SetId(_pin.GetId());
                         dev1.SetId(_pin.GetEndPinId(1, 0));
@@ -524,7 +525,7 @@ namespace E3_WPC_report
                     count++;
                 }
 
-                // The count covers the header line and every written row; the info message appears
+                // The count covers every written wire row; the info message appears
                 // only when the output returns a file name.
                 string fileName = output.WriteCsv(sb.ToString());
                 if (!string.IsNullOrEmpty(fileName))
@@ -539,22 +540,22 @@ namespace E3_WPC_report
             finally
             {
                 // Final release drops every runtime reference to these COM objects; they are not
-                // used again after this method returns.
-                if (_e3Application != null)
+                // used again after this method returns. Objects that are not COM objects are left.
+                if (_e3Application != null && Marshal.IsComObject(_e3Application))
                     Marshal.FinalReleaseComObject(_e3Application);
-                if (_e3Job != null)
+                if (_e3Job != null && Marshal.IsComObject(_e3Job))
                     Marshal.FinalReleaseComObject(_e3Job);
-                if (_conn != null)
+                if (_conn != null && Marshal.IsComObject(_conn))
                     Marshal.FinalReleaseComObject(_conn);
-                if (_pin != null)
+                if (_pin != null && Marshal.IsComObject(_pin))
                     Marshal.FinalReleaseComObject(_pin);
-                if (_srcDev != null)
+                if (_srcDev != null && Marshal.IsComObject(_srcDev))
                     Marshal.FinalReleaseComObject(_srcDev);
-                if (_dstDev != null)
+                if (_dstDev != null && Marshal.IsComObject(_dstDev))
                     Marshal.FinalReleaseComObject(_dstDev);
-                if (_srcPin != null)
+                if (_srcPin != null && Marshal.IsComObject(_srcPin))
                     Marshal.FinalReleaseComObject(_srcPin);
-                if (_dstPin != null)
+                if (_dstPin != null && Marshal.IsComObject(_dstPin))
                     Marshal.FinalReleaseComObject(_dstPin);
 
                 // WIC-12710. output ConnectionName to E3
@@ -626,8 +627,7 @@ namespace E3_WPC_report
                         {
                             // hacemos lo que queramos con la linea        
                             string[] versionSplit = new string[5];
-                            ver = t.Replace("---", "").Trim();
-                            versionSplit = ver.Split(' ');
+                            versionSplit = t.Replace("---", "").Trim().Split(' ');
                             ver = versionSplit[0] + " " + versionSplit[1];
                             break;
                         }
