@@ -76,7 +76,7 @@ namespace E3_WPC_report.Tests
         /// <summary>
         /// Runs the action with every box it opens answered, and returns what the host printed.
         /// </summary>
-        internal static string Answered(DialogResult answer, Action action)
+        private static string Answered(DialogResult answer, Action action)
         {
             TextWriter console = Console.Out;
             var host = new StringWriter();

@@ -1,5 +1,6 @@
 // Stand-in for the host application (the E3 design system), which is not rebuilt: the job and the
 // objects that SetId moves over the items of the project.
+using System;
 using System.Linq;
 using System.Xml.Linq;
 
@@ -150,7 +151,7 @@ namespace E3Host
 
         private int List(string name, ref object ids)
         {
-            return _project.Ids(_project.Value(_item, name).Split(new[] { ' ' }, System.StringSplitOptions.RemoveEmptyEntries).Select(int.Parse), ref ids);
+            return _project.Ids(_project.Value(_item, name).Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Select(int.Parse), ref ids);
         }
     }
 
