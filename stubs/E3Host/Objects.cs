@@ -32,12 +32,12 @@ namespace E3Host
 
         public int GetAllConnectionIds(ref object ids, int flags)
         {
-            return _project.Ids(_project.Root.Elements("connection").Select(e => (int)e.Attribute("id")), ref ids);
+            return _project.Ids(_project.Root, "connection", ref ids);
         }
 
         public int GetCableIds(ref object ids)
         {
-            return _project.Ids(_project.Root.Elements("cable").Select(e => (int)e.Attribute("id")), ref ids);
+            return _project.Ids(_project.Root, "cable", ref ids);
         }
 
         public string GetGidOfId(int id)
@@ -106,11 +106,6 @@ namespace E3Host
         {
             _item = item;
             return GetId();
-        }
-
-        protected int Ids(string kind, ref object ids)
-        {
-            return _project.Ids(_item == null ? new int[0] : _item.Elements(kind).Select(e => (int)e.Attribute("id")), ref ids);
         }
     }
 
@@ -267,7 +262,7 @@ namespace E3Host
 
         public int GetPinIds(ref object ids)
         {
-            return Ids(_item != null && _item.Name == "cable" ? "core" : "pin", ref ids);
+            return _project.Ids(_item, _item != null && _item.Name == "cable" ? "core" : "pin", ref ids);
         }
 
         /// <summary>

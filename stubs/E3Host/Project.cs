@@ -74,6 +74,14 @@ namespace E3Host
             return list.Count;
         }
 
+        /// <summary>
+        /// The ids of the item's child elements of this kind, as the host returns them.
+        /// </summary>
+        public int Ids(XElement item, string kind, ref object result)
+        {
+            return Ids(item == null ? new int[0] : item.Elements(kind).Select(e => (int)e.Attribute("id")), ref result);
+        }
+
         public string Gid(int id)
         {
             return "{00000000-0000-0000-0000-" + id.ToString("D12") + "}";
