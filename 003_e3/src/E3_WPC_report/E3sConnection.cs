@@ -146,8 +146,8 @@ namespace E3_WPC_report
 
         /// <summary>
         /// Looks up Flags and numeric cross-section for a description in the configuration
-        /// database. Returns an empty list when nothing matches or on any failure, otherwise
-        /// exactly two values.
+        /// database. Returns an empty list when nothing matches or on any failure, which is then
+        /// reported to the host as a warning; otherwise exactly two values.
         /// </summary>
         private List<double> getCSFlags(string input)
         {
@@ -180,9 +180,9 @@ namespace E3_WPC_report
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                _e3_app.PutWarning(0, string.Format("Can't read the Cross-Section from the configuration database: {0}", ex.Message), IConnection.GetId());
             }
             finally
             {

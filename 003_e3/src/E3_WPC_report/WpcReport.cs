@@ -318,6 +318,13 @@ namespace E3_WPC_report
                     }
                 }
 
+                // The cable scan's own objects are not used again.
+                foreach (object scanObject in new object[] { srcDev, dstDev, dev1, dev2, srcPin, dstPin })
+                {
+                    if (scanObject != null && Marshal.IsComObject(scanObject))
+                        Marshal.FinalReleaseComObject(scanObject);
+                }
+
                 bool _isExportDynamic = false;
                 bool _isAskedExportDynamic = false;
 
@@ -557,6 +564,16 @@ namespace E3_WPC_report
                     Marshal.FinalReleaseComObject(_srcPin);
                 if (_dstPin != null && Marshal.IsComObject(_dstPin))
                     Marshal.FinalReleaseComObject(_dstPin);
+                if (_comp != null && Marshal.IsComObject(_comp))
+                    Marshal.FinalReleaseComObject(_comp);
+                if (_module != null && Marshal.IsComObject(_module))
+                    Marshal.FinalReleaseComObject(_module);
+                if (_symb != null && Marshal.IsComObject(_symb))
+                    Marshal.FinalReleaseComObject(_symb);
+                if (_dev1 != null && Marshal.IsComObject(_dev1))
+                    Marshal.FinalReleaseComObject(_dev1);
+                if (_dev2 != null && Marshal.IsComObject(_dev2))
+                    Marshal.FinalReleaseComObject(_dev2);
 
                 // WIC-12710. output ConnectionName to E3
                 if (E3_WPC_report.E3Util.GetE3Util() != null)
