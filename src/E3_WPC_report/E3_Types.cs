@@ -29,7 +29,7 @@ namespace E3_WPC_report
         /// </summary>
         private static Setting importSetting()
         {
-            var filePath = Path.Combine(Directory.GetCurrentDirectory(), "app.cfg");
+            var filePath = Path.Combine(Directory.GetCurrentDirectory(), Constants.CONFIG_FILE);
             Setting setting = new Setting();
             if (File.Exists(filePath))
             {
@@ -90,10 +90,10 @@ namespace E3_WPC_report
             StrippingLengthAttr = E3Types.INSULATION_ATTR;
             CrimpConnectionTypes = E3Types.LIST_CRIMP_CON_TYPES;
             StripConnectionTypes = E3Types.LIST_STRIP_CON_TYPES;
-            CrimpTypeExport = "1";
-            StripTypeExport = "2";
-            OtherTypeExport = "0";
-            UnknownTypeExport = "0";
+            CrimpTypeExport = Constants.CRIMP_EXPORT;
+            StripTypeExport = Constants.STRIP_EXPORT;
+            OtherTypeExport = Constants.CUT_EXPORT;
+            UnknownTypeExport = Constants.CUT_EXPORT;
         }
     }
 }

@@ -61,7 +61,7 @@ namespace E3_WPC_report
             // 0.75, 1.0, 1.5 or 2.5 pass. This check records a warning but adds no error code.
             if (!E3Types.LIST_CROSS_SECTION_VALUES.Contains(strCrossSection))
             {
-                _e3_app.PutWarning(0, string.Format("Not a valid Cross-Section: {0}", IConnection.GetName()), IConnection.GetId());
+                _e3_app.PutWarning(0, string.Format(Constants.MESSAGE_NOT_VALID_CROSS_SECTION, IConnection.GetName()), IConnection.GetId());
             }
         }
 
@@ -122,15 +122,15 @@ namespace E3_WPC_report
             // they are looked up by that text. Values are powers of two.
             Dictionary<string, string> errorCodes = new Dictionary<string, string>
             {
-                { "Not a valid Cross-Section: {0}", "1" },
-                { "Not a valid color code: {0}", "2" },
-                { "Has more than one marker is defined: {0}", "4" },
-                { "Different markers are defined: {0}", "8" },
-                { "Different {0}-Entries are defined: {1}", "16" },
-                { "{0} is only defined at {1}: {2}", "32" },
-                { "Connection has length 0 mm: {0}", "64" },
-                { "Connection has no length: {0}", "128" },
-                { "Has no core, can't get core data: {0}", "256" },
+                { Constants.MESSAGE_NOT_VALID_CROSS_SECTION, "1" },
+                { Constants.MESSAGE_NOT_VALID_COLOR, "2" },
+                { Constants.MESSAGE_MORE_THAN_ONE_MARKER, "4" },
+                { Constants.MESSAGE_DIFFERENT_MARKERS, "8" },
+                { Constants.MESSAGE_DIFFERENT_INSULATIONS, "16" },
+                { Constants.MESSAGE_INSULATION_ONLY_DEFINED_ONE, "32" },
+                { Constants.MESSAGE_LENGTH_ZERO, "64" },
+                { Constants.MESSAGE_NO_LENGTH, "128" },
+                { Constants.MESSAGE_NO_CORE, "256" },
             };
             return errorCodes;
         }
@@ -238,7 +238,7 @@ namespace E3_WPC_report
                     if (!string.IsNullOrEmpty(o_dev1DevComClass))
                     {
                         coreData.DevCompClass = o_dev1DevComClass.ToString();
-                        if (!string.IsNullOrEmpty(coreData.DevCompClass) && (coreData.DevCompClass == "Hoses" || coreData.DevCompClass == "Tubes"))
+                        if (!string.IsNullOrEmpty(coreData.DevCompClass) && (coreData.DevCompClass == Constants.VAL_IGNORE_FLUID_CONN_HOSES || coreData.DevCompClass == Constants.VAL_IGNORE_FLUID_CONN_PIPES))
                             isHoseOrTube = true;
                     }
 
@@ -252,10 +252,10 @@ namespace E3_WPC_report
                     if (od_connLength == 0)
                     {
                         if (!isHoseOrTube)
-                            _e3_app.PutWarning(0, string.Format("Connection has length 0 mm: {0}", IConnection.GetName()), IConnection.GetId());
+                            _e3_app.PutWarning(0, string.Format(Constants.MESSAGE_LENGTH_ZERO, IConnection.GetName()), IConnection.GetId());
 
-                        if (_errorCodes.Keys.Contains("Connection has length 0 mm: {0}"))
-                            coreData.ErrMsgCodes.Add(_errorCodes["Connection has length 0 mm: {0}"]);
+                        if (_errorCodes.Keys.Contains(Constants.MESSAGE_LENGTH_ZERO))
+                            coreData.ErrMsgCodes.Add(_errorCodes[Constants.MESSAGE_LENGTH_ZERO]);
                     }
 
                     //get the crossSection#
@@ -276,7 +276,7 @@ namespace E3_WPC_report
 
 
                     if (isHoseOrTube)
-                        _e3_app.PutWarning(0, string.Format("Hose/Tube is ignored {0}", IConnection.GetName()), IConnection.GetId());
+                        _e3_app.PutWarning(0, string.Format(Constants.MESSAGE_WARNING_IGNORED_HOSES_PIPES, IConnection.GetName()), IConnection.GetId());
                     else
                         CheckCrossSection(coreData.CrossSectionValue);
 
@@ -289,10 +289,10 @@ namespace E3_WPC_report
                     else
                     {
                         if (!isHoseOrTube)
-                            _e3_app.PutWarning(0, string.Format("Not a valid color code: {0}", IConnection.GetName()), IConnection.GetId());
+                            _e3_app.PutWarning(0, string.Format(Constants.MESSAGE_NOT_VALID_COLOR, IConnection.GetName()), IConnection.GetId());
 
-                        if (_errorCodes.Keys.Contains("Not a valid color code: {0}"))
-                            coreData.ErrMsgCodes.Add(_errorCodes["Not a valid color code: {0}"]);
+                        if (_errorCodes.Keys.Contains(Constants.MESSAGE_NOT_VALID_COLOR))
+                            coreData.ErrMsgCodes.Add(_errorCodes[Constants.MESSAGE_NOT_VALID_COLOR]);
                     }
 
                     //get the Marker
@@ -325,10 +325,10 @@ namespace E3_WPC_report
                     if (markerPlace > 1)
                     {
                         if (!isHoseOrTube)
-                            _e3_app.PutWarning(0, string.Format("Has more than one marker is defined: {0}", IConnection.GetName()), IConnection.GetId());
+                            _e3_app.PutWarning(0, string.Format(Constants.MESSAGE_MORE_THAN_ONE_MARKER, IConnection.GetName()), IConnection.GetId());
 
-                        if (_errorCodes.Keys.Contains("Has more than one marker is defined: {0}"))
-                            coreData.ErrMsgCodes.Add(_errorCodes["Has more than one marker is defined: {0}"]);
+                        if (_errorCodes.Keys.Contains(Constants.MESSAGE_MORE_THAN_ONE_MARKER))
+                            coreData.ErrMsgCodes.Add(_errorCodes[Constants.MESSAGE_MORE_THAN_ONE_MARKER]);
 
                         // WpcMarker holds the last non-empty entry here, so any other non-empty
                         // entry unequal to it means the entries differ.
@@ -348,11 +348,11 @@ namespace E3_WPC_report
                         if (markersDiffer)
                         {
                             if (!isHoseOrTube)
-                                _e3_app.PutWarning(0, string.Format("Different markers are defined: {0}", IConnection.GetName()), IConnection.GetId());
+                                _e3_app.PutWarning(0, string.Format(Constants.MESSAGE_DIFFERENT_MARKERS, IConnection.GetName()), IConnection.GetId());
 
                             coreData.WpcMarker = string.Empty;
-                            if (_errorCodes.Keys.Contains("Different markers are defined: {0}"))
-                                coreData.ErrMsgCodes.Add(_errorCodes["Different markers are defined: {0}"]);
+                            if (_errorCodes.Keys.Contains(Constants.MESSAGE_DIFFERENT_MARKERS))
+                                coreData.ErrMsgCodes.Add(_errorCodes[Constants.MESSAGE_DIFFERENT_MARKERS]);
                         }
                     }
 
@@ -379,26 +379,26 @@ namespace E3_WPC_report
                     if (insulationPlace == 1)
                     {
                         if (!isHoseOrTube)
-                            _e3_app.PutWarning(0, string.Format("{0} is only defined at {1}: {2}", E3Types.AppSetting.StrippingLengthAttr, insulationPos, IConnection.GetName()), IConnection.GetId());
+                            _e3_app.PutWarning(0, string.Format(Constants.MESSAGE_INSULATION_ONLY_DEFINED_ONE, E3Types.AppSetting.StrippingLengthAttr, insulationPos, IConnection.GetName()), IConnection.GetId());
 
-                        if (_errorCodes.Keys.Contains("{0} is only defined at {1}: {2}"))
-                            coreData.ErrMsgCodes.Add(_errorCodes["{0} is only defined at {1}: {2}"]);
+                        if (_errorCodes.Keys.Contains(Constants.MESSAGE_INSULATION_ONLY_DEFINED_ONE))
+                            coreData.ErrMsgCodes.Add(_errorCodes[Constants.MESSAGE_INSULATION_ONLY_DEFINED_ONE]);
                     }
                     else if (insulationPlace > 1)
                     {
                         if (insulationL != insulationR)
                         {
                             if (!isHoseOrTube)
-                                _e3_app.PutWarning(0, string.Format("Different {0}-Entries are defined: {1}", E3Types.AppSetting.StrippingLengthAttr, IConnection.GetName()), IConnection.GetId());
+                                _e3_app.PutWarning(0, string.Format(Constants.MESSAGE_DIFFERENT_INSULATIONS, E3Types.AppSetting.StrippingLengthAttr, IConnection.GetName()), IConnection.GetId());
 
                             coreData.Insulation = string.Empty;
-                            if (_errorCodes.Keys.Contains("Different {0}-Entries are defined: {1}"))
-                                coreData.ErrMsgCodes.Add(_errorCodes["Different {0}-Entries are defined: {1}"]);
+                            if (_errorCodes.Keys.Contains(Constants.MESSAGE_DIFFERENT_INSULATIONS))
+                                coreData.ErrMsgCodes.Add(_errorCodes[Constants.MESSAGE_DIFFERENT_INSULATIONS]);
                         }
                     }
 
                     //get the AttributesPermissible
-                    string jumperForTerminal = _pin.GetAttributeValue("Jumper for terminal");
+                    string jumperForTerminal = _pin.GetAttributeValue(Constants.VAL_JUMPER_FOR_TERMINAL);
                     if (!string.IsNullOrEmpty(jumperForTerminal))
                     {
                         coreData.AttributesPermissible = jumperForTerminal;
@@ -415,8 +415,8 @@ namespace E3_WPC_report
                     _dev1.SetId(_pin.GetEndPinId(1, 0));
                     _dev2.SetId(_pin.GetEndPinId(2, 0));
 
-                    coreData.InternalDeviceDesignSource = _dev1.GetAttributeValue("Internal device designation");//A=1
-                    coreData.InternalDeviceDesignTarget = _dev2.GetAttributeValue("Internal device designation");//A=2
+                    coreData.InternalDeviceDesignSource = _dev1.GetAttributeValue(Constants.VAL_INTERNAL_DEVICE_DESIGNATION);//A=1
+                    coreData.InternalDeviceDesignTarget = _dev2.GetAttributeValue(Constants.VAL_INTERNAL_DEVICE_DESIGNATION);//A=2
                 }
             }
 
@@ -424,20 +424,20 @@ namespace E3_WPC_report
             if (!foundValidCoreData)
             {
                 if (!isHoseOrTube)
-                    _e3_app.PutWarning(0, string.Format("Connection has no length: {0}", IConnection.GetName()), IConnection.GetId());
+                    _e3_app.PutWarning(0, string.Format(Constants.MESSAGE_NO_LENGTH, IConnection.GetName()), IConnection.GetId());
 
-                if (_errorCodes.Keys.Contains("Connection has no length: {0}"))
-                    coreData.ErrMsgCodes.Add(_errorCodes["Connection has no length: {0}"]);
+                if (_errorCodes.Keys.Contains(Constants.MESSAGE_NO_LENGTH))
+                    coreData.ErrMsgCodes.Add(_errorCodes[Constants.MESSAGE_NO_LENGTH]);
             }
 
             // Same condition as above, so codes 128 and 256 are always added together.
             if (!isCoreSet)
             {
                 if (!isHoseOrTube)
-                    _e3_app.PutWarning(0, string.Format("Has no core, can't get core data: {0}", IConnection.GetName()), IConnection.GetId());
+                    _e3_app.PutWarning(0, string.Format(Constants.MESSAGE_NO_CORE, IConnection.GetName()), IConnection.GetId());
 
-                if (_errorCodes.Keys.Contains("Has no core, can't get core data: {0}"))
-                    coreData.ErrMsgCodes.Add(_errorCodes["Has no core, can't get core data: {0}"]);
+                if (_errorCodes.Keys.Contains(Constants.MESSAGE_NO_CORE))
+                    coreData.ErrMsgCodes.Add(_errorCodes[Constants.MESSAGE_NO_CORE]);
             }
 
             coreData.Length = od_connLength;

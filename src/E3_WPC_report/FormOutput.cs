@@ -49,7 +49,7 @@ namespace E3_WPC_report
 
         public void ShowMessage(string message)
         { 
-            MessageBox.Show(message, "E3 WPC Report");
+            MessageBox.Show(message, Constants.APP_TITLE);
 
             // The message box always shows; the design tool's window gets the text only when a
             // utility instance exists.
@@ -66,7 +66,7 @@ namespace E3_WPC_report
 
             if (E3Util.GetE3Util() != null)
             {
-                E3Util.GetE3Util().PutMessageToE3(string.Format("{0}: {1}", "Exporting Csv has error", ex.Message));
+                E3Util.GetE3Util().PutMessageToE3(string.Format("{0}: {1}", Constants.MESSAGE_EXPORT_ERROR, ex.Message));
             }
         }
     }

@@ -304,7 +304,7 @@ namespace E3_WPC_report
                         object pinId1 = null;
                         object pinId2 = null;
                         _pin.GetWireType(ref pinId1, ref pinId2);
-                        if (dstDev.GetComponentName() == "OFX-110-CY-4X0.5")
+                        if (dstDev.GetComponentName() == Constants.VAL_IGNORE_CABLE_TYPE)
                         {
                             // The key has the form "dev:pin_dev:pin", matching the pin code built
                             // for each connection; cable cores with an empty component name are
@@ -344,7 +344,7 @@ namespace E3_WPC_report
                     int valid = connection.IConnection.IsValid();
                     if (valid == 0)
                     {
-                        _e3Application.PutWarning(0, string.Format("Connection is invalid: {0}", connection.IConnection.GetName()), connection.IConnection.GetId());
+                        _e3Application.PutWarning(0, string.Format(Constants.MESSAGE_CONNECTION_INVALID, connection.IConnection.GetName()), connection.IConnection.GetId());
                         continue;
                     }
 
@@ -358,7 +358,7 @@ namespace E3_WPC_report
                     }
                     catch
                     {
-                        _e3Application.PutWarning(0, string.Format("Connection is invalid: {0}", connection.IConnection.GetName()), connection.IConnection.GetId());
+                        _e3Application.PutWarning(0, string.Format(Constants.MESSAGE_CONNECTION_INVALID, connection.IConnection.GetName()), connection.IConnection.GetId());
                         continue;
                     }
 
@@ -418,7 +418,7 @@ namespace E3_WPC_report
                     // filter Hoses & Tubes
                     if (!string.IsNullOrEmpty(coreData.DevCompClass))
                     {
-                        if (coreData.DevCompClass == "Hoses" || coreData.DevCompClass == "Tubes")
+                        if (coreData.DevCompClass == Constants.VAL_IGNORE_FLUID_CONN_HOSES || coreData.DevCompClass == Constants.VAL_IGNORE_FLUID_CONN_PIPES)
                         {
                             continue; 
                         }
@@ -537,7 +537,7 @@ namespace E3_WPC_report
                 string fileName = output.WriteCsv(sb.ToString());
                 if (!string.IsNullOrEmpty(fileName))
                 {
-                    _e3Application.PutInfo(0, string.Format("{0} wires exported to {1}", count, fileName), 0);
+                    _e3Application.PutInfo(0, string.Format(Constants.MESSAGE_EXPORT_CSV_DONE, count, fileName), 0);
                 }
             }
             catch (Exception ex)
