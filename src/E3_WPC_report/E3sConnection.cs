@@ -54,12 +54,12 @@ namespace E3_WPC_report
         /// Function that checks if the specified cross-section is 
         /// defined in the cross-sections list
         /// </summary>
-        /// <param name="strCrossSection"></param>
-        private void CheckCrossSection(double strCrossSection)
+        /// <param name="crossSection"></param>
+        private void CheckCrossSection(double crossSection)
         {
             // Exact double comparison against the list, so only values stored exactly as 0.5,
             // 0.75, 1.0, 1.5 or 2.5 pass. This check records a warning but adds no error code.
-            if (!E3Types.LIST_CROSS_SECTION_VALUES.Contains(strCrossSection))
+            if (!E3Types.LIST_CROSS_SECTION_VALUES.Contains(crossSection))
             {
                 _e3_app.PutWarning(0, string.Format(Constants.MESSAGE_NOT_VALID_CROSS_SECTION, IConnection.GetName()), IConnection.GetId());
             }
@@ -205,7 +205,7 @@ namespace E3_WPC_report
             // codes but no warnings.
             CoreData coreData = new CoreData();
             //// get the cross section of each connection
-            double od_connLength = 0.0;
+            double connLength = 0.0;
             object ids = null;
             IConnection.GetCoreIds(ref ids);
 
@@ -215,9 +215,9 @@ namespace E3_WPC_report
             bool isCoreSet = false;
             bool isHoseOrTube = false;
 
-            if ((dynamic)ids == null)
+            if (ids == null)
             {
-                od_connLength = 0;
+                connLength = 0;
             }
             else
             {
@@ -233,11 +233,11 @@ namespace E3_WPC_report
                     _dev1.SetId(_pin.GetId());
 
                     //A device with Class "Hoses" or "Tubes" is a hose or tube
-                    string o_dev1DevComClass = _dev1.GetComponentAttributeValue("Class");
+                    string dev1CompClass = _dev1.GetComponentAttributeValue("Class");
 
-                    if (!string.IsNullOrEmpty(o_dev1DevComClass))
+                    if (!string.IsNullOrEmpty(dev1CompClass))
                     {
-                        coreData.DevCompClass = o_dev1DevComClass.ToString();
+                        coreData.DevCompClass = dev1CompClass;
                         if (!string.IsNullOrEmpty(coreData.DevCompClass) && (coreData.DevCompClass == Constants.VAL_IGNORE_FLUID_CONN_HOSES || coreData.DevCompClass == Constants.VAL_IGNORE_FLUID_CONN_PIPES))
                             isHoseOrTube = true;
                     }
@@ -245,11 +245,11 @@ namespace E3_WPC_report
 
 
 
-                    od_connLength = _pin.GetLength();
+                    connLength = _pin.GetLength();
                     foundValidCoreData = true;
                     // Exactly zero length is reported; length is still marked as found, so "no
                     // length" is not also raised.
-                    if (od_connLength == 0)
+                    if (connLength == 0)
                     {
                         if (!isHoseOrTube)
                             _e3_app.PutWarning(0, string.Format(Constants.MESSAGE_LENGTH_ZERO, IConnection.GetName()), IConnection.GetId());
@@ -440,7 +440,7 @@ namespace E3_WPC_report
                     coreData.ErrMsgCodes.Add(_errorCodes[Constants.MESSAGE_NO_CORE]);
             }
 
-            coreData.Length = od_connLength;
+            coreData.Length = connLength;
             return coreData;
         }
     }

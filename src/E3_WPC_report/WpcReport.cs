@@ -252,9 +252,7 @@ namespace E3_WPC_report
                 sb.Append(";");
                 sb.Append(DateTime.UtcNow.ToString("yyyy-MM-dd"));
                 sb.Append(";");
-                string build = "";
-                build = _e3Application.GetBuild();
-                sb.Append(build);
+                sb.Append(_e3Application.GetBuild());
                 sb.Append(";");
                 sb.Append("v.0.1");
                 sb.Append(";");
@@ -369,9 +367,9 @@ namespace E3_WPC_report
                     CoreData coreData = connection.GetCoreData();
 
                     _srcPin.SetId(((dynamic)pins)[1]);
-                    string srcPinName = ":" + _srcPin.GetName(); ;
+                    string srcPinName = ":" + _srcPin.GetName();
                     _dstPin.SetId(((dynamic)pins)[2]);
-                    string dstPinName = ":" + _dstPin.GetName(); ;
+                    string dstPinName = ":" + _dstPin.GetName();
                     // Each end starts with the "other" export type; a pin type listed in the crimp
                     // settings wins over one in the strip settings, and type 0 maps to the unknown
                     // export type.
@@ -465,9 +463,9 @@ namespace E3_WPC_report
                     // In inch projects the length is multiplied by 25.4 before writing, so a
                     // length of 2 becomes 50.8 and is written as "50,8"; the decimal point is
                     // always swapped for a comma, whatever the current culture.
-                    string m_20 = (coreData.Length * 25.4).ToString().Replace('.', ',');
-                    string m_10 = coreData.Length.ToString().Replace('.', ',');
-                    sb.Append(_expInch ? m_20 : m_10);
+                    string inchLengthInMm = (coreData.Length * 25.4).ToString().Replace('.', ',');
+                    string length = coreData.Length.ToString().Replace('.', ',');
+                    sb.Append(_expInch ? inchLengthInMm : length);
                     sb.Append(";");
                     sb.Append("1;");
                     // Cross sections use the invariant culture with two decimals, so 0.5 is
@@ -643,8 +641,7 @@ namespace E3_WPC_report
                         if (_contador == 1)
                         {
                             // hacemos lo que queramos con la linea        
-                            string[] versionSplit = new string[5];
-                            versionSplit = t.Replace("---", "").Trim().Split(' ');
+                            string[] versionSplit = t.Replace("---", "").Trim().Split(' ');
                             ver = versionSplit[0] + " " + versionSplit[1];
                             break;
                         }
